@@ -53,7 +53,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void Call(Component c, string methodName, params object[] values) => c.GetType()
+        static void Call(Component c, string methodName, params object[] values) => c.GetType()
             .GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(c, values);
 
         // One frame: Start once, then FixedUpdate and Update, on the enabled scripts of the active objects.
