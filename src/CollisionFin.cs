@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class CollisionFin : MonoBehaviour
 {
     public Image imageDeFin;
-    bool estMort = false;
+    bool aGagne = false;
 
     float chrono = 2f;
 
@@ -18,7 +18,7 @@ public class CollisionFin : MonoBehaviour
             // Same end image as a loss, recoloured green with win text.
             imageDeFin.color = Color.green ;
             imageDeFin.gameObject.GetComponentInChildren<Text>().text = "Win !";
-            estMort = true;
+            aGagne = true;
             // Disabling movement freezes the player during the two-second wait.
             GetComponent<Deplacement>().enabled = false;
         }
@@ -26,7 +26,7 @@ public class CollisionFin : MonoBehaviour
 
     private void Update()
     {
-        if (estMort)
+        if (aGagne)
         {
             // The countdown runs only after the goal is reached; at zero the first scene reloads.
             chrono -= Time.deltaTime;
